@@ -2,6 +2,8 @@ using System;
 
 namespace DSPptBackstageAddIn
 {
+    public delegate void WebBrowserNavigateErrorEventHandler(object sender, WebBrowserNavigateErrorEventArgs e);
+
     public class WebBrowserNavigateErrorEventArgs : EventArgs
     {
         /// <summary>
