@@ -1,5 +1,4 @@
 using System;
-using DSPptBackstageAddIn;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.PowerPoint;
 using Xunit;
