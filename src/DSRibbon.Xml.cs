@@ -88,6 +88,7 @@ namespace DSPptBackstageAddIn
             browser.Text = Resources.contactingServer;
             browser.TextAfterNavigated = Resources.browserCaptionOpen;
             browser.ShowDialog();
+            browser.Dispose();
             // Aborted means neither Navigated nor NavigateError fired, as when the user closes the
             // window before the page loads; this returns silently.
             if (browser.WasNavigationAborted())
@@ -150,6 +151,7 @@ namespace DSPptBackstageAddIn
             browser.Text = Resources.contactingServer;
             browser.TextAfterNavigated = Resources.browserCaptionSave;
             browser.ShowDialog();
+            browser.Dispose();
             if (browser.WasNavigationAborted())
             {
                 return;
@@ -327,9 +329,11 @@ namespace DSPptBackstageAddIn
                     // Pasting a full picker or page URL is cut back to the server base, so
                     // "/dsweb/" is not appended twice.
                     destServerURL = StripDSWeb(text);
+                    ribbon.InvalidateControl("saveButton");
                     break;
                 case "sourceServerURL":
                     sourceServerURL = StripDSWeb(text);
+                    ribbon.InvalidateControl("openButton");
                     break;
                 default:
                     break;

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;
 using System.Windows.Forms;
@@ -11,9 +12,15 @@ namespace DSPptBackstageAddIn.Tests
 {
     public class BackstageTests
     {
-        private class Control : IRibbonControl
+        private class Control : IRibbonControl, IRibbonUI
         {
             public string Id { get; set; }
+            public readonly List<string> Invalidated = new List<string>();
+
+            public void InvalidateControl(string ControlID)
+            {
+                Invalidated.Add(ControlID);
+            }
         }
 
         private static Control C(string id)
@@ -23,11 +30,12 @@ namespace DSPptBackstageAddIn.Tests
 
         private readonly Microsoft.Office.Interop.PowerPoint.Application application = new Microsoft.Office.Interop.PowerPoint.Application();
         private readonly DSRibbon ribbon;
+        private readonly Control ribbonUI = new Control();
 
         public BackstageTests()
         {
             ribbon = (DSRibbon) new ThisAddIn(application).CreateRibbonExtensibilityObject();
-            ribbon.Ribbon_Load(null);
+            ribbon.Ribbon_Load(ribbonUI);
         }
 
         // Runs a command while a timer closes the picker window it shows; returns that window's title.
@@ -78,6 +86,8 @@ namespace DSPptBackstageAddIn.Tests
             Assert.Equal("http://h/ds", ribbon.GetServerText(C("sourceServerURL")));
             Assert.True(ribbon.IsButtonEnabled(C("openButton")));
             Assert.False(ribbon.IsButtonEnabled(C("saveButton")));
+            ribbon.ServerURLChanged(C("destServerURL"), "http://h/ds");
+            Assert.Equal(new[] { "openButton", "saveButton" }, ribbonUI.Invalidated);
         }
 
         [Fact]

@@ -8,6 +8,7 @@ namespace Microsoft.Office.Core
 
     public interface IRibbonUI
     {
+        void InvalidateControl(string ControlID);
     }
 
     public interface IRibbonControl

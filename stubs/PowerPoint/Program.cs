@@ -1,6 +1,7 @@
 // Stand-in for PowerPoint: loads the add-in as PowerPoint does, performs each argument as a user in
 // the backstage would, by calling the callbacks that the ribbon XML names, then prints the backstage.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
 using DSPptBackstageAddIn;
@@ -12,6 +13,14 @@ namespace PowerPoint
     class Control : IRibbonControl, IRibbonUI
     {
         public string Id { get; set; }
+
+        // As Office does, a control's getEnabled answer is kept until the add-in invalidates it.
+        public static readonly Dictionary<string, bool> Enabled = new Dictionary<string, bool>();
+
+        public void InvalidateControl(string ControlID)
+        {
+            Enabled.Remove(ControlID);
+        }
     }
 
     static class Program
@@ -25,6 +34,10 @@ namespace PowerPoint
             ribbon = new ThisAddIn(application).CreateRibbonExtensibilityObject();
             XElement customUI = XElement.Parse(ribbon.GetCustomUI("Microsoft.PowerPoint.Presentation"));
             Call((string) customUI.Attribute("onLoad"), new Control());
+            foreach (XElement element in customUI.Descendants().Where(e => e.Attribute("getEnabled") != null))
+            {
+                IsEnabled(element, new Control { Id = (string) element.Attribute("id") });
+            }
 
             foreach (string arg in args)
             {
@@ -51,7 +64,7 @@ namespace PowerPoint
                         Call((string) element.Attribute("onAction"), control, Call((string) element.Attribute("getItemID"), control, index), index);
                         break;
                     case "button":
-                        if ((bool) Call((string) element.Attribute("getEnabled"), control))
+                        if (IsEnabled(element, control))
                             Call((string) element.Attribute("onAction"), control);
                         else
                             Console.WriteLine("Button '" + id + "' is disabled.");
@@ -68,7 +81,7 @@ namespace PowerPoint
                 if (element.Attribute("getText") != null)
                     Console.Write(" text=\"" + Call((string) element.Attribute("getText"), control) + "\"");
                 if (element.Attribute("getEnabled") != null)
-                    Console.Write(" enabled=" + Call((string) element.Attribute("getEnabled"), control));
+                    Console.Write(" enabled=" + IsEnabled(element, control));
                 if (element.Attribute("getImage") != null)
                     Console.Write(" image=" + (Call((string) element.Attribute("getImage"), control) != null));
                 Console.WriteLine();
@@ -91,6 +104,13 @@ namespace PowerPoint
                 Console.WriteLine("  " + presentation.FullName + (presentation.ReadOnly == MsoTriState.msoTrue ? " (read-only)" : ""));
             }
             return 0;
+        }
+
+        static bool IsEnabled(XElement element, Control control)
+        {
+            if (!Control.Enabled.ContainsKey(control.Id))
+                Control.Enabled[control.Id] = (bool) Call((string) element.Attribute("getEnabled"), control);
+            return Control.Enabled[control.Id];
         }
 
         static object Call(string callback, params object[] args)
