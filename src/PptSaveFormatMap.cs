@@ -65,12 +65,12 @@ namespace DSPptBackstageAddIn
 			return (extensions[index].GetFriendlyName());
 		}
 
-		public static int GetIndex(PpSaveAsFileType wsf)
+		public static int GetIndex(PpSaveAsFileType psf)
 		{
 			for (int i = 0; i < extensions.Count; i++)
 			{
 				PptSaveFormat psfn = extensions[i];
-				if (psfn.GetSaveFormat() == wsf)
+				if (psfn.GetSaveFormat() == psf)
 				{
 					return i;
 				}
